@@ -1,0 +1,10 @@
+namespace Peltafen.Compliance.Agent
+{
+    public enum ProcessState
+    {
+        Pending,
+        Running,
+        Completed,
+        Failed
+    }
+}

@@ -1,0 +1,9 @@
+namespace Peltafen.Compliance.LdiModule
+{
+    public enum EvaluationResultType
+    {
+        Pending,
+        Approved,
+        Rejected
+    }
+}

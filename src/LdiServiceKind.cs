@@ -1,0 +1,10 @@
+namespace Peltafen.Compliance.LdiModule
+{
+    public enum LdiServiceKind
+    {
+        CorporateCreateQuery,
+        NaturalCreateQuery,
+        CorporateDocumentQuery,
+        NaturalDocumentQuery
+    }
+}

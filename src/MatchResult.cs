@@ -1,0 +1,8 @@
+namespace Peltafen.Compliance.LdiModule
+{
+    public enum MatchResult
+    {
+        NoMatch,
+        Match
+    }
+}

@@ -1,0 +1,18 @@
+using Xunit;
+
+namespace Peltafen.Compliance.LdiModule.Tests
+{
+    public class HostSourceKindTests
+    {
+        [Fact]
+        public void Kinds_are_equal_by_id_or_code()
+        {
+            var stored = new HostSourceKind { Id = 3, Code = "PEP", Legend = "Politically exposed" };
+
+            Assert.True(new HostSourceKind { Code = "PEP" }.Equals(stored));
+            Assert.True(new HostSourceKind { Id = 3, Code = "OFAC" }.Equals(stored));
+            Assert.False(new HostSourceKind { Id = 4, Code = "OFAC" }.Equals(stored));
+            Assert.False(stored.Equals(null));
+        }
+    }
+}
