@@ -16,6 +16,7 @@ namespace Peltafen.Compliance.LdiModule
         /// <summary>
         /// Rows are tied to an evaluation by this id.
         /// </summary>
+        [Key, DatabaseGenerated(DatabaseGeneratedOption.None)]
         [Required] public long EvaluationId { get; set; }
         public string Opinion { get; set; }
         public string SerializedSourcesSearchRequest { get; set; }

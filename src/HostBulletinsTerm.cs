@@ -9,7 +9,7 @@ namespace Peltafen.Compliance.LdiModule
     /// Each term may appear only once in the whole catalogue.
     /// </summary>
     [Table(nameof(HostBulletinsTerm), Schema = nameof(Ldi))]
-    [Index(nameof(Term), IsUnique = true, Name = "UK?" + nameof(HostBulletinsTerm) + "_1")]
+    [Index(nameof(Term), IsUnique = true, Name = "UK_" + nameof(HostBulletinsTerm) + "_1")]
     public class HostBulletinsTerm : Entity
     {
         [Required, MaxLength(128)]

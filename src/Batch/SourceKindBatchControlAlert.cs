@@ -14,6 +14,9 @@ namespace Peltafen.Compliance.LdiModule.Batch
     [Table("SourceKindBatchControlAlert", Schema = "Ldi")]
     public class SourceKindBatchControlAlert : Entity<string>
     {
+        [MaxLength(50)]
+        public override string Id { get; set; }
+
         [Required]
         [MaxLength(50)]
         public string AlertName { get; set; }
