@@ -57,15 +57,15 @@ namespace Peltafen.Compliance.LdiModule
         public string Legend { get; set; }
 
         /// <summary>
-        /// Two kinds are equal when they are the same instance, share an Id, or share a Code. This
-        /// lets a kind that is not yet saved match a stored one by Code.
+        /// Two kinds are equal when they are the same instance or share a Code, which is unique
+        /// across the catalogue. This lets a kind that is not yet saved match a stored one by Code.
         /// </summary>
         public bool Equals(HostSourceKind other)
         {
-            return other is not null && (ReferenceEquals(this, other) || Id == other.Id || Code == other.Code);
+            return other is not null && (ReferenceEquals(this, other) || Code == other.Code);
         }
 
         public override bool Equals(object obj) => Equals(obj as HostSourceKind);
-        public override int GetHashCode() => Id;
+        public override int GetHashCode() => Code?.GetHashCode() ?? 0;
     }
 }
