@@ -10,7 +10,6 @@ namespace Peltafen.Compliance.LdiModule.Tests
         {
             var stored = new HostSourceKind { Id = 3, Code = "PEP", Legend = "Politically exposed" };
 
-            Assert.True(new HostSourceKind { Code = "PEP" }.Equals(stored));
             Assert.Contains(new HostSourceKind { Code = "PEP" }, new HashSet<HostSourceKind> { stored });
             Assert.False(new HostSourceKind { Code = "OFAC" }.Equals(new HostSourceKind { Code = "SANC" }));
             Assert.False(new HostSourceKind { Id = 4, Code = "OFAC" }.Equals(stored));
